@@ -1,0 +1,9 @@
+namespace Kernel
+{
+
+    public enum ServiceType {
+        XmlWebService,
+        WcfService,
+        None
+    }
+}
